@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NorroTor.GenEdit.Base;
+using NorroTor.GenEdit;
 
 namespace NorroTor.GenEdit
 {

@@ -3,7 +3,7 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NorroTor.GenEdit.Base;
+using NorroTor.GenEdit;
 
 namespace NorroTor.GenEdit
 {

@@ -1115,9 +1115,12 @@ namespace NorroTor.GenEdit
       if (e.KeyData == Keys.Delete && this.lstRecentFiles.SelectedItem != null && MessageBox.Show(this, string.Format("Are you sure you want to remove '{0}' from the file history?", this.lstRecentFiles.SelectedItem), "Confirmation Required", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       {
         Options.RemoveRecentFile(this.lstRecentFiles.SelectedItem as string);
-        // The list reloads via RecentFilesChanged and loses its selection, so Next is disabled
-        // until the wizard is re-entered.
-        this.btnForward.Enabled = false;
+        // The list reloads via RecentFilesChanged and loses its selection, so the first entry is
+        // selected again and Next stays usable.
+        if (this.lstRecentFiles.Items.Count > 0)
+        {
+          this.lstRecentFiles.SelectedIndex = 0;
+        }
       }
     }
 	}

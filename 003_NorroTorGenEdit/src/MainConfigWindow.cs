@@ -105,11 +105,10 @@ namespace NorroTor.GenEdit
 			}
 
 			int CurrentRecentSize = Options.RecentFiles == null ? 0 : Options.RecentFiles.Length;
-			// A size change takes priority; a pending clear is only carried out when the size
-			// stays the same.
+			// A size change is made first; a pending clear is then carried out on the new list.
 			if (CurrentRecentSize != (int)numRecentSize.Value)
 				Options.ResizeRecentFiles((int)numRecentSize.Value);
-			else if (ClearRecentFiles)
+			if (ClearRecentFiles)
 				Options.ClearRecentFiles();
 
 			// The edited clones replace the stored themes, and the selected index becomes the
@@ -510,7 +509,7 @@ namespace NorroTor.GenEdit
 		{
 			lstThemes.Items.Clear();
 			ArrayList Themes = Options.CreateDefaultThemes();
-			lstThemes.Items.AddRange(Themes.ToArray(typeof(ColorTheme)));
+			lstThemes.Items.AddRange(Themes.ToArray());
 			// This assumes CreateDefaultThemes returns at least one theme.
 			lstThemes.SelectedItem = lstThemes.Items[0];
 			if (lstThemes.Items.Count > 1)

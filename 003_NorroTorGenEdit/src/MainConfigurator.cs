@@ -220,29 +220,29 @@ namespace NorroTor.GenEdit
 		{
 			XmlDocument ConfigDoc = new XmlDocument();
 			// This local shadows the static Options, which is why the settings below are reached
-			// through MainConfigurator.Options.
+			// through NorroTor.GenEdit.Options.
 			XmlElement Options = ConfigDoc.CreateElement("options");
 
 			// Save the plugin directory
-			if (MainConfigurator.Options.PlugInDir != null)
+			if (NorroTor.GenEdit.Options.PlugInDir != null)
 			{
 				XmlElement PlugInDir = ConfigDoc.CreateElement("plugin-path");
-				PlugInDir.InnerText = MainConfigurator.Options.PlugInDir;
+				PlugInDir.InnerText = NorroTor.GenEdit.Options.PlugInDir;
 				Options.AppendChild(PlugInDir);
 			}
 
 			// Save recent file list
 			XmlElement recentFiles = ConfigDoc.CreateElement("recent-files");
 			int maxsize = 0;
-			if (MainConfigurator.Options.RecentFiles != null) 
-				maxsize = MainConfigurator.Options.RecentFiles.Length;
+			if (NorroTor.GenEdit.Options.RecentFiles != null) 
+				maxsize = NorroTor.GenEdit.Options.RecentFiles.Length;
 			XmlAttribute attrib = ConfigDoc.CreateAttribute("max-size");
 			attrib.Value = maxsize.ToString();
 			recentFiles.Attributes.Append(attrib);
 
-			if (MainConfigurator.Options.RecentFiles != null)
+			if (NorroTor.GenEdit.Options.RecentFiles != null)
 			{
-				foreach (string s in MainConfigurator.Options.RecentFiles) 
+				foreach (string s in NorroTor.GenEdit.Options.RecentFiles) 
 					if (s != null)
 					{
 						XmlElement recentFile = ConfigDoc.CreateElement("recent-file");
@@ -254,7 +254,7 @@ namespace NorroTor.GenEdit
 
 			// Save the themes
 			XmlElement themelist = ConfigDoc.CreateElement("themes");
-			foreach (ColorTheme t in MainConfigurator.Options.Themes)
+			foreach (ColorTheme t in NorroTor.GenEdit.Options.Themes)
 			{
 				XmlElement theme = ConfigDoc.CreateElement("theme");
 				
@@ -287,7 +287,7 @@ namespace NorroTor.GenEdit
 				themelist.AppendChild(theme);
 			}
 			attrib = ConfigDoc.CreateAttribute("active");
-			attrib.Value = MainConfigurator.Options.CurrentTheme.ToString();
+			attrib.Value = NorroTor.GenEdit.Options.CurrentTheme.ToString();
 			themelist.Attributes.Append(attrib);
 			Options.AppendChild(themelist);
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using NorroTor.GenEdit.Elements;
+using NorroTor.GenEdit;
 
 namespace NorroTor.GenEdit
 {

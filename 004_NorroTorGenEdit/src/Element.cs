@@ -23,7 +23,11 @@ namespace NorroTor.GenEdit
 		/// <summary>
 		/// Element type is Configurator.
 		/// </summary>
-		Configurator
+		Configurator,
+		/// <summary>
+		/// Element type is none of the above.
+		/// </summary>
+		Other
 	}
 
 	/// <summary>

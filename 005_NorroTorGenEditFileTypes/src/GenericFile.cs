@@ -42,7 +42,7 @@ namespace NorroTor.GenEdit.FileTypes
 				{
 					// Opens a second stream by name to change the length; nothing is reported if
 					// this throws.
-					FileStream Stream = new FileStream(FileName, FileMode.Open, FileAccess.Write);
+					FileStream Stream = new FileStream(FileName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
 					Stream.SetLength(value);
 					Stream.Close();
 				}
@@ -60,9 +60,10 @@ namespace NorroTor.GenEdit.FileTypes
 			}
 			try
 			{
-				// The file is held open for reading only; Update writes through a separate stream.
+				// The file is held open, for reading only when ReadOnly; edits wait in Edits_ and
+				// Update writes them through a separate stream, which the sharing allows.
 				FileStream_ = new FileStream(FileName, FileMode.Open,
-					FileAccess.Read);
+					ReadOnly ? FileAccess.Read : FileAccess.ReadWrite, FileShare.ReadWrite);
 			}
 			catch
 			{
@@ -83,7 +84,7 @@ namespace NorroTor.GenEdit.FileTypes
 			try
 			{
 				FileStream Stream = new FileStream(FileName, FileMode.Open,
-					FileAccess.Write);
+					FileAccess.Write, FileShare.ReadWrite);
 				// Edits are applied in the order they were added, each seeking to its offset.
 				foreach(Edit CurrentEdit in Edits_)
 				{

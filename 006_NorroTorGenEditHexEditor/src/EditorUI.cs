@@ -9,7 +9,7 @@ namespace NorroTor.GenEdit.HexEditor
 {
 	internal sealed partial class EditorUI : System.Windows.Forms.Form
 	{
-		private GenEdit.Elements.FileType FT;
+		private FileType FT;
 
 		private long CurrentOffset = 0;
 		private long CurrentPos = 0;
@@ -54,7 +54,7 @@ namespace NorroTor.GenEdit.HexEditor
 		private bool WaitingForAnyKey = false;
 		private object KeyHandlerMutEx = new object();
 
-		public EditorUI(GenEdit.Elements.FileType FT)
+		public EditorUI(FileType FT)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -64,7 +64,7 @@ namespace NorroTor.GenEdit.HexEditor
 
 			CreateControlLines();
 			
-			this.Icon = GenEdit.Elements.Editor.Icon;
+			this.Icon = Editor.Icon;
 			this.Text = string.Format("GenEdit Hex {0}",FT.ReadOnly?"Viewer":"Editor");
 
 			this.Seek(0);
@@ -204,7 +204,7 @@ namespace NorroTor.GenEdit.HexEditor
 			MarkCurrent(false);
 			if(this.CurrentData!=null)
 			{
-				FT.Write(CurrentData,CurrentOffset);
+				FT.Write(CurrentData,PageLength(CurrentOffset),CurrentOffset);
 			}
 			
 			if(offset>=FT.Size)
@@ -220,16 +220,24 @@ namespace NorroTor.GenEdit.HexEditor
 			if(offset!=CurrentOffset || CurrentData == null)
 			{
 				// The buffer always holds a whole page of 384 bytes even where the file ends
-				// sooner; cells past the end stay blank.
+				// sooner; only the bytes in the file are read, and cells past the end stay blank.
 				CurrentData = new byte[16*RangeSize];
-				FT.Read(CurrentData, offset);
-				// Keeps the cursor from pointing beyond the end of the file on a short last page.
-				if(offset + CurrentPos > FT.Size)
-					CurrentPos = FT.Size - offset;
+				FT.Read(CurrentData, PageLength(offset), offset);
 				CurrentOffset = offset;
 				RefreshData();
 			}
+			// Keeps the cursor on the last byte of the file on a short last page.
+			if(CurrentOffset + CurrentPos >= FT.Size)
+				CurrentPos = FT.Size - 1 - CurrentOffset;
 			MarkCurrent(true);
+		}
+
+		/// <summary>
+		/// The number of bytes of a page at offset that lie in the file.
+		/// </summary>
+		private int PageLength(long offset)
+		{
+			return (int)Math.Min(16*RangeSize, FT.Size-offset);
 		}
 
 
@@ -377,11 +385,47 @@ namespace NorroTor.GenEdit.HexEditor
 			}
 		}
 
+		private void EditorUI_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			lock(KeyHandlerMutEx)
+			{
+				// A read-only file is only viewed.
+				if(WaitingForAnyKey || FT.ReadOnly)
+				{
+					return;
+				}
+				if(CurrentSide==0)
+				{
+					// A hex digit sets the nibble under the cursor.
+					int Digit = "0123456789ABCDEF".IndexOf(char.ToUpper(e.KeyChar));
+					if(Digit<0)
+					{
+						return;
+					}
+					int Shift = 4*(1-CurrentNibble);
+					CurrentData[CurrentPos] = (byte)((CurrentData[CurrentPos]&~(0x0F<<Shift))|(Digit<<Shift));
+				}
+				else
+				{
+					// A character sets the whole byte.
+					if(char.IsControl(e.KeyChar) || e.KeyChar>0x7F)
+					{
+						return;
+					}
+					CurrentData[CurrentPos] = (byte)e.KeyChar;
+				}
+				RefreshData();
+				// Then the cursor moves on as Right moves it.
+				EditorUI_KeyDown(sender,new KeyEventArgs(Keys.Right));
+				e.Handled = true;
+			}
+		}
+
 		private void EditorUI_Closed(object sender, EventArgs e)
 		{
 			if(this.CurrentData!=null)
 			{
-				FT.Write(CurrentData,CurrentOffset);
+				FT.Write(CurrentData,PageLength(CurrentOffset),CurrentOffset);
 			}
 		}
 

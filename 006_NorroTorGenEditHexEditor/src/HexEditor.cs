@@ -2,21 +2,21 @@ using System.Windows.Forms;
 
 namespace NorroTor.GenEdit.HexEditor
 {
-	[ComponentVersion(0,5,Classes.ReleaseState.Beta)]
+	[ComponentVersion(0,5,ReleaseState.Beta)]
 	[ComponentName("Hex Editor")]
-	public class HexEditor : GenEdit.Elements.Editor
+	public class HexEditor : Editor
 	{
 		/// <summary>
 		/// Null until Connect accepts a file; OK reflects this.
 		/// </summary>
-		private GenEdit.Elements.FileType FT=null;
+		private FileType FT=null;
 		public override uint ID
 		{
 			get { return MakeID(0xFFF0); }
 		}
 
 		public override bool OK { get { return (FT!=null);}}
-		public override bool Connect(GenEdit.Elements.FileType FT)
+		public override bool Connect(FileType FT)
 		{
 			if(!FT.OK) return false;
 			// Empty files are refused, so the dialog always has at least one byte to show.
