@@ -313,6 +313,8 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 
 		private void cmbCharacter_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// Renaming removes the selected item for a moment, leaving nothing to show.
+			if (cmbCharacter.SelectedItem == null) return;
 			SetCharInfo();
 		}
 
@@ -462,6 +464,30 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 				CI.Spells[index] = 0xFF;
 			else
 				CI.Spells[index] = (byte)((CI.Spells[index] & 0xC0) | cmbSpells[index].SelectedIndex);
+		}
+
+		private void intSpells_ValueChanged(object sender, System.EventArgs e)
+		{
+			if (SettingData) return;
+			byte index = (byte)(sender as Control).Tag;
+
+			GameData.CharacterInfo CI = cmbCharacter.SelectedItem as GameData.CharacterInfo;
+			// The level box runs 1 to 4 and the top two bits hold level minus one; the spell
+			// index in the low 6 bits is kept.
+			CI.Spells[index] = (byte)((CI.Spells[index] & 0x3F) | ((intSpells[index].Value - 1) << 6));
+		}
+
+		private void chkItems_CheckedChanged(object sender, System.EventArgs e)
+		{
+			if (SettingData) return;
+			byte index = (byte)(sender as Control).Tag;
+
+			GameData.CharacterInfo CI = cmbCharacter.SelectedItem as GameData.CharacterInfo;
+			// Bit 7 is the equipped flag; the item index in the low 7 bits is kept.
+			if (chkItems[index].Checked)
+				CI.Items[index] |= 0x80;
+			else
+				CI.Items[index] &= 0x7F;
 		}
 
 		#region Windows Form Designer generated code

@@ -96,6 +96,10 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
         /// </summary>
         public bool LoadFrom(FileType FT)
         {
+            // Multi-byte fields are big-endian. The flag is shared with every other GameData, so
+            // it is set again before each load and save.
+            DataUtils.IsLittleEndian = false;
+
             this.HeaderBytes = new byte[280];
             if (!FT.Read(this.HeaderBytes, 0x0))
                 return false;
@@ -131,6 +135,8 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 
         public void SaveTo(FileType FT)
         {
+            DataUtils.IsLittleEndian = false;
+
             // Fields go back into the buffers before the checksums are computed, so each checksum
             // covers the edited bytes.
             this.PutHeaderInfo();

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using GameData;
+using CharacterInfo = Console.Sega.Genesis.Internals.ShiningForce1.GameData.CharacterInfo;
 
 namespace Console.Sega.Genesis.Internals.ShiningForce1
 {

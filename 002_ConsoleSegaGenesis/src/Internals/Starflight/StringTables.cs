@@ -1,4 +1,4 @@
-namespace Console.Sega.Genesis.Internals.WarriorsOfTheEternalSun
+namespace Console.Sega.Genesis.Internals.Starflight
 {
 	internal sealed class StringTables
 	{
