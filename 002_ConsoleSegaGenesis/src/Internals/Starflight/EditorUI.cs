@@ -1132,6 +1132,13 @@ namespace Console.Sega.Genesis.Internals.Starflight
 			this.RefreshCrewInfo();
 		}
 
+		private void mnuMakeArtifactsBuyable_Click(object sender, System.EventArgs e)
+		{
+			GameData.SlotInfo Info = this.GameData.Slots[this.CurrentSlot];
+			for(byte i = 0; i < Info.Artifacts.Length; i++)
+				Info.Artifacts[i] |= GameData.ArtifactBuyable;
+		}
+
 		private void txtCaptain_TextChanged(object sender, System.EventArgs e)
 		{
 			if(this.SettingData)

@@ -8,6 +8,13 @@ namespace Console.Sega.Genesis.Internals.Starflight
 	/// </summary>
 	internal sealed class GameData
 	{
+		/// <summary>
+		/// The bit of an artifact's flag word that makes it buyable. The save's description names
+		/// no such flag; this is the editor's own choice, used by the Make All Artifacts Buyable
+		/// menu and the artifact flag dialog alike.
+		/// </summary>
+		internal const ushort ArtifactBuyable = 0x0001;
+
 		internal SlotInfo[] Slots;
 		private byte[][] SlotBytes;
 
@@ -40,7 +47,8 @@ namespace Console.Sega.Genesis.Internals.Starflight
 					return false;
 				}
 
-				if(FT.Read(Buffer, i * 4096))
+				// The backup copy, 2048 bytes on.
+				if(FT.Read(Buffer, i * 4096 + 2048))
 				{
 					if(VerifyCheckSum(Buffer))
 						System.Array.Copy(Buffer, SlotBytes[i], 2048);
@@ -106,8 +114,9 @@ namespace Console.Sega.Genesis.Internals.Starflight
 			// 8 characters beginning at 2
 			Slot.Captain = DataUtils.GetASCIIText(Data, 2, 8);
 
+			// A slot without a captain holds no game: it loads as null.
 			if(Slot.Captain == "")
-				return false;
+				return true;
 
 			Slot.Captain = Slot.Captain.TrimEnd();
 
