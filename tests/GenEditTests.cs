@@ -24,12 +24,13 @@ namespace GenEdit.Tests
 		[Fact]
 		public void StartupLoadsEveryComponentAndListsTheConfigurators()
 		{
-			Assert.Equal(new[] { "GenEdit", "GenEdit Standard File Types", "GenEdit Hex Editor", "PC Games: Breath of Fire IV", "Console: Sega Genesis" },
+			Assert.Equal(new[] { "GenEdit", "GenEdit Standard File Types", "GenEdit Hex Editor", "PC Games: Breath of Fire IV", "Console: Sega Genesis", "Console: Nintendo Game Boy Advance" },
 				Repository.Components.Select(C => C.Name));
 			Assert.Equal(new[] { "Breath of Fire IV (PC) SaveGame", "Gens SaveGame", "Genecyst/KGen SaveGame", "GenEm SaveGame", "Kega Fusion Genesis/Megadrive/32X SaveGame",
 				"Generic SRAM Dump", "Generic SRAM Dump (Odd Addresses Only)", "Generic SRAM Dump (Even Addresses Only)", "Generic File" },
 				Repository.FileTypes.Select(F => F.Name));
-			Assert.Equal(new[] { "SaveGame Editor: Breath Of Fire IV (PC)", "SaveGame Editor: Shining Force I", "SaveGame Editor: Starflight", "SaveGame Editor: Landstalker", "SaveGame Editor: D&D - Warriors Of The Eternal Sun", "Hex Editor" },
+			Assert.Equal(new[] { "SaveGame Editor: Breath Of Fire IV (PC)", "SaveGame Editor: Shining Force I", "SaveGame Editor: Starflight", "SaveGame Editor: Landstalker", "SaveGame Editor: D&D - Warriors Of The Eternal Sun",
+				"SaveGame Editor: Final Fantasy Tactics Advance", "SaveGame Editor: Mario & Luigi", "Hex Editor" },
 				Repository.Editors.Select(E => E.Name));
 			Assert.True(File.Exists(Host.ConfigFile));
 

@@ -33,7 +33,7 @@ namespace GenEdit.Tests
 			Repository.LoadComponent(Path.Combine(Dir, "GenEdit.FileTypes.dll"));
 			Repository.GatherElements();
 			LoadConfigurators();
-			foreach (string PlugIn in new[] { "GenEdit.HexEditor.dll", "PCGames.BreathOfFireIV.dll", "Console.Sega.Genesis.dll" })
+			foreach (string PlugIn in new[] { "GenEdit.HexEditor.dll", "PCGames.BreathOfFireIV.dll", "Console.Sega.Genesis.dll", "Console.Nintendo.GameBoyAdvance.dll" })
 				Repository.LoadComponent(Path.Combine(Dir, PlugIn));
 			Repository.GatherElements();
 			LoadConfigurators();

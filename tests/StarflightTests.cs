@@ -166,8 +166,12 @@ namespace GenEdit.Tests
 			Assert.Null(Data.Slots[0]);
 			Assert.Equal("SULU", Data.Slots[1].Captain);
 
-			Assert.True(Data.LoadFrom(GenesisTests.Gens(new byte[8192])));
+			byte[] Other = Enumerable.Range(0, 8192).Select(i => (byte)i).ToArray();
+			FileType FT = GenesisTests.Gens(Other);
+			Assert.True(Data.LoadFrom(FT));
 			Assert.Null(Data.Slots[1]);
+			Data.SaveTo(FT);
+			Assert.Equal(Other, GenesisTests.SRAMOf(FT));
 			EditorUI UI = new EditorUI(Data);
 			Assert.Contains("There are no active slots - save a game first, then try again.", UI.Controls.Cast<Control>().Select(C => C.Text));
 			UI.Dispose();

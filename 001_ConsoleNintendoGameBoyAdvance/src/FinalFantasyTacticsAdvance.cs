@@ -7,7 +7,7 @@ namespace Console.Nintendo.GameBoyAdvance
 	using Internals.FinalFantasyTactics;
 
 	///<summary> Editor for Final Fantasy Tactics Advance.</summary>
-	[ComponentName("SaveGame Editor: Final Fantasy Tactics Advance"), ComponentVersion(0,5,ReleaseState.Experimental)]
+	[ComponentName("SaveGame Editor: Final Fantasy Tactics Advance"), ComponentVersion(0,5,ReleaseState.Prototype)]
 	public class FinalFantasyTacticsAdvance : Editor
 	{
 		private FileType			FT = null;

@@ -71,6 +71,9 @@ namespace Console.Sega.Genesis.Internals.Starflight
 
 			for(int i = 0; i != 2; ++i)
 			{
+				// An empty slot is left as the file holds it.
+				if(Slots[i] == null)
+					continue;
 				this.PutSlotInfo(i);
 				// Must follow PutSlotInfo so the checksum covers the edited bytes.
 				this.UpdateCheckSum(i);
