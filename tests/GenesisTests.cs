@@ -37,6 +37,7 @@ namespace GenEdit.Tests
 					DataUtils.PutUShort(SRAM, Offset + 0x18, (ushort)Health.Poisoned);
 					SRAM[Offset + 0x1A] = 0x9E;
 					SRAM[Offset + 0x1E] = 0x49;
+					SRAM[Offset + 0x1D] = SRAM[Offset + 0x21] = 0xFF;
 				}
 				for (int P = 0; P < 12; P++)
 					SRAM[Base + 0x58A + P] = (byte)(P < 6 ? P : 0xFF);
@@ -131,6 +132,8 @@ namespace GenEdit.Tests
 				Host.Get<IntegerBox[]>(UI, "intSpells")[0].Value = 4;
 				Host.Get<CheckBox[]>(UI, "chkItems")[0].Checked = false;
 				Host.Get<ComboBox[]>(UI, "cmbItems")[1].SelectedIndex = 3;
+				Host.Get<ComboBox[]>(UI, "cmbItems")[3].SelectedIndex = 5;
+				Host.Get<ComboBox[]>(UI, "cmbSpells")[3].SelectedIndex = 2;
 				Host.Call(UI, "mnuActionsHealParty_Click", UI, EventArgs.Empty);
 				Assert.Equal("400", Host.Get<IntegerBox>(UI, "intCurHP").Text);
 				UI.Close();
@@ -145,6 +148,9 @@ namespace GenEdit.Tests
 			Assert.Equal(0, DataUtils.GetUShort(SRAM, Mae + 0x18));
 			Assert.Equal(new byte[] { 0x1E, 0x03 }, SRAM.Skip(Mae + 0x1A).Take(2));
 			Assert.Equal(0xC9, SRAM[Mae + 0x1E]);
+			// An item or spell picked for an empty place is neither equipped nor above level 1.
+			Assert.Equal(5, SRAM[Mae + 0x1D]);
+			Assert.Equal(2, SRAM[Mae + 0x21]);
 			// Heal Party leaves those outside the party alone.
 			Assert.Equal(150, DataUtils.GetShort(SRAM, Base + 0x92 + 6 * 0x28 + 0x14));
 			for (int Slot = 0; Slot < 3; Slot++)

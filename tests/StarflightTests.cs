@@ -174,6 +174,17 @@ namespace GenEdit.Tests
 			Assert.Equal(Other, GenesisTests.SRAMOf(FT));
 			EditorUI UI = new EditorUI(Data);
 			Assert.Contains("There are no active slots - save a game first, then try again.", UI.Controls.Cast<Control>().Select(C => C.Text));
+			UI.Show();
+			Assert.All(UI.Controls.Cast<Control>(), C => Assert.Equal(C is Label, C.Visible));
+			UI.Dispose();
+
+			byte[] NoCrew = Slot("KIRK", 1);
+			NoCrew[13] = 0;
+			SetCheckSum(NoCrew);
+			Assert.True(Data.LoadFrom(GenesisTests.Gens(Image(NoCrew, NoCrew))));
+			UI = new EditorUI(Data);
+			Assert.False(Host.Get<IntegerBox>(UI, "intCrewSkill1").Enabled);
+			Assert.False(Host.Get<ComboBox>(UI, "cmbSpecies").Enabled);
 			UI.Dispose();
 
 			byte[] Fast = Slot("KIRK", 6);

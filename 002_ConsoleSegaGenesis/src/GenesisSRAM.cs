@@ -113,11 +113,13 @@ namespace Console.Sega.Genesis
         for (int i = 0; i < 0x2000; i++)
           XX[1 + (i << 1)] = Data_[i];
 
-        FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write);
-        // Truncates or extends an existing file so it ends at exactly 16384 bytes.
-        FS.SetLength(16384);
-        FS.Write(XX, 0, XX.Length);
-        FS.Close();
+        using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
+        {
+          // Truncates or extends an existing file so it ends at exactly 16384 bytes.
+          FS.SetLength(16384);
+          FS.Write(XX, 0, XX.Length);
+          FS.Close();
+        }
         return true;
       }
       catch { return false; }
@@ -170,10 +172,12 @@ namespace Console.Sega.Genesis
         for (int i = 0; i < 0x2000; i++)
           XX[i << 1] = Data_[i];
 
-        FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write);
-        FS.SetLength(16383);
-        FS.Write(XX, 0, XX.Length);
-        FS.Close();
+        using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
+        {
+          FS.SetLength(16383);
+          FS.Write(XX, 0, XX.Length);
+          FS.Close();
+        }
         return true;
       }
       catch { return false; }
@@ -226,10 +230,12 @@ namespace Console.Sega.Genesis
         for (int i = 0; i < 0x2000; i++)
           XX[1 + (i << 1)] = Data_[i];
 
-        FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write);
-        FS.SetLength(24574);
-        FS.Write(XX, 0, XX.Length);
-        FS.Close();
+        using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
+        {
+          FS.SetLength(24574);
+          FS.Write(XX, 0, XX.Length);
+          FS.Close();
+        }
         return true;
       }
       catch { return false; }
@@ -286,10 +292,12 @@ namespace Console.Sega.Genesis
         for (int i = 0; i < 0x2000; i++)
           XX[1 + (i << 1)] = Data_[i];
 
-        FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write);
-        FS.SetLength(2 * 8192);
-        FS.Write(XX, 0, XX.Length);
-        FS.Close();
+        using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
+        {
+          FS.SetLength(2 * 8192);
+          FS.Write(XX, 0, XX.Length);
+          FS.Close();
+        }
         return true;
       }
       catch { return false; }

@@ -88,6 +88,7 @@ namespace Console.Sega.Genesis
 			EditorUI EditorUI = new EditorUI(GameData);
 			EditorUI.Select();
 			EditorUI.ShowDialog(Owner);
+			EditorUI.Dispose();
 
 			// Runs once the modal dialog closes, however it was closed, writing to the connected
 			// file.

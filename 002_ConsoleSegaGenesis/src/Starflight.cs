@@ -49,6 +49,7 @@ namespace Console.Sega.Genesis
 
 			UI.Select();
 			UI.ShowDialog(Owner);
+			UI.Dispose();
 
 			// Writes both copies of each slot back once the dialog closes, with fresh checksums.
 			GameData.SaveTo(FT);

@@ -49,6 +49,7 @@ namespace Console.Sega.Genesis
 
 			UI.Select();
 			UI.ShowDialog(Owner);
+			UI.Dispose();
 
 			// Writes back once the dialog closes, regardless of its result, with fresh checksums.
 			GameData.SaveTo(FT);

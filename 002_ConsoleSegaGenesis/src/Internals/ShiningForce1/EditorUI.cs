@@ -417,6 +417,7 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 			GameData.CharacterInfo CI = cmbCharacter.SelectedItem as GameData.CharacterInfo;
 			HealthEditorUI dlg = new HealthEditorUI(CI);
 			dlg.ShowDialog();
+			dlg.Dispose();
 
 			// The dialog edits CI directly, so the text is re-read once it closes.
 			this.txtHealth.Text = CI.Health.ToString();
@@ -433,12 +434,13 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 			if (SettingData) return;
 
 			GameData.CharacterInfo CI = cmbCharacter.SelectedItem as GameData.CharacterInfo;
-			// An empty slot is written as 0xFF. Otherwise the equipped bit is kept and the new
-			// index fills the low 7 bits, which holds since indexes are at most 63.
+			// An empty slot is written as 0xFF. Otherwise the equipped bit is kept, unless the slot
+			// was empty, and the new index fills the low 7 bits, which holds since indexes are at
+			// most 63.
 			if (Empty)
 				CI.Items[index] = 0xFF;
 			else
-				CI.Items[index] = (byte)((CI.Items[index] & 0x80) | cmbItems[index].SelectedIndex);
+				CI.Items[index] = (byte)((CI.Items[index] == 0xFF ? 0 : CI.Items[index] & 0x80) | cmbItems[index].SelectedIndex);
 		}
 
 		private void cmbSpells_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -458,12 +460,12 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
 			if (SettingData) return;
 
 			GameData.CharacterInfo CI = cmbCharacter.SelectedItem as GameData.CharacterInfo;
-			// An empty spell is written as 0xFF. Otherwise the two level bits are kept and only
-			// the spell index is replaced.
+			// An empty spell is written as 0xFF. Otherwise the two level bits are kept, unless the
+			// slot was empty and the spell starts at level 1, and only the spell index is replaced.
 			if (Empty)
 				CI.Spells[index] = 0xFF;
 			else
-				CI.Spells[index] = (byte)((CI.Spells[index] & 0xC0) | cmbSpells[index].SelectedIndex);
+				CI.Spells[index] = (byte)((CI.Spells[index] == 0xFF ? 0 : CI.Spells[index] & 0xC0) | cmbSpells[index].SelectedIndex);
 		}
 
 		private void intSpells_ValueChanged(object sender, System.EventArgs e)

@@ -117,12 +117,15 @@ namespace Console.Sega.Genesis.Internals.Starflight
 
 		private void SetupSlot()
 		{
-			// Returns before Slots is indexed, so no handler on this path ever reads Slots[-1].
+			// Returns before Slots is indexed, with the menus disabled and the fields and buttons
+			// hidden, so no handler on this path ever reads Slots[-1].
 			if(this.CurrentSlot < 0 || this.CurrentSlot >= 2)
 			{
 					//Disable a bunch of stuff.
 				this.mnuSlots.Enabled = false;
 				this.mnuActions.Enabled = false;
+				foreach(Control C in this.Controls)
+					C.Visible = false;
 				Label lbl = new Label();
 				lbl.Dock = DockStyle.Fill;
 				lbl.TextAlign = ContentAlignment.MiddleCenter;
@@ -151,11 +154,13 @@ namespace Console.Sega.Genesis.Internals.Starflight
 				}
 			}
 
-			// With no crew, SelectedIndex stays -1 and RefreshCrewInfo clears the crew fields.
+			// With no crew, SelectedIndex stays -1, RefreshCrewInfo clears the crew fields and
+			// they are disabled.
 			bool AnyCrew = this.cmbCrew.Items.Count > 0;
 			if(AnyCrew)
 				this.cmbCrew.SelectedIndex = 0;
 			this.txtCrewName.Enabled = AnyCrew;
+			this.grpCrewInfo.Enabled = AnyCrew;
 
 			this.txtCaptain.Text = Info.Captain;
 			this.txtShip.Text = Info.Ship.Name;
@@ -1421,18 +1426,21 @@ namespace Console.Sega.Genesis.Internals.Starflight
 			// here.
 			CrewAssignmentEditorUI EditorUI = new CrewAssignmentEditorUI(this.GameData.Slots[this.CurrentSlot]);
 			EditorUI.ShowDialog(this);
+			EditorUI.Dispose();
 		}
 
 		private void btnEditCargo_Click(object sender, System.EventArgs e)
 		{
 			CargoEditorUI EditorUI = new CargoEditorUI(this.GameData.Slots[this.CurrentSlot]);
 			EditorUI.ShowDialog(this);
+			EditorUI.Dispose();
 		}
 
 		private void btnEditArtifactFlags_Click(object sender, System.EventArgs e)
 		{
 			ArtifactFlagEditorUI EditorUI = new ArtifactFlagEditorUI(this.GameData.Slots[this.CurrentSlot]);
 			EditorUI.ShowDialog(this);
+			EditorUI.Dispose();
 		}
 		#endregion
     }
