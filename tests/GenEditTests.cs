@@ -195,6 +195,14 @@ namespace GenEdit.Tests
 			});
 			Assert.Equal(3, Options.CurrentTheme);
 			Assert.Equal(Color.AliceBlue, G.BackColor);
+			// Edits after Apply stay in the dialog until OK, so Cancel drops them.
+			Host.Dialogs(() => Config.ShowDialog(G), F =>
+			{
+				Host.Call(F, "btnApply_Click", F, EventArgs.Empty);
+				((ColorTheme)Host.Get<ListBox>(F, "lstThemes").SelectedItem).BackColor = Color.Red;
+				F.DialogResult = DialogResult.Cancel;
+			});
+			Assert.Equal(Color.AliceBlue, ((ColorTheme)Options.Themes[3]).BackColor);
 			Options.CurrentTheme = 0;
 			G.Dispose();
 		}
@@ -228,6 +236,7 @@ namespace GenEdit.Tests
 		{
 			ElementManager M = new ElementManager();
 			TreeView Tree = Host.Get<TreeView>(M, "tvElements");
+			Assert.True(Tree.Scrollable);
 			TreeNode Hex = Tree.Nodes.Cast<TreeNode>().Single(N => N.Text == "GenEdit Hex Editor");
 			Assert.Equal(new[] { "Editors" }, Hex.Nodes.Cast<TreeNode>().Select(N => N.Text));
 			TreeNode Element = Hex.Nodes[0].Nodes[0];

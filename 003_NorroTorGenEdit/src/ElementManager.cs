@@ -148,7 +148,7 @@ namespace NorroTor.GenEdit
             this.tvElements.Location = new System.Drawing.Point(8, 8);
             this.tvElements.Name = "tvElements";
             this.tvElements.PathSeparator = "/";
-            this.tvElements.Scrollable = false;
+            this.tvElements.Scrollable = true;
             this.tvElements.SelectedImageIndex = -1;
             this.tvElements.ShowLines = false;
             this.tvElements.Size = new System.Drawing.Size(416, 216);
@@ -204,9 +204,12 @@ namespace NorroTor.GenEdit
         }
         private void tvElements_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            // The panel is rebuilt on every selection; category nodes carry an ElementType tag and
-            // leave it empty.
+            // The panel is rebuilt on every selection, its old labels and boxes disposed; category
+            // nodes carry an ElementType tag and leave it empty.
+            Control[] OldControls=new Control[grpInfo.Controls.Count];
+            grpInfo.Controls.CopyTo(OldControls,0);
             grpInfo.Controls.Clear();
+            foreach (Control c in OldControls) c.Dispose();
             if (e.Node.Tag is Assembly)
             {
                 Assembly APITest=e.Node.Tag as Assembly;

@@ -1027,9 +1027,11 @@ namespace NorroTor.GenEdit
       // separate gradient that ends in LineColor, drawn as a divider line.
       LinearGradientBrush lgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, 1), this.Theme.BlockColor, this.Theme.BackColor, LinearGradientMode.Horizontal);
       e.Graphics.FillRectangle(lgb, new Rectangle(0, 0, this.Width, this.pnlTop.Height - 2));
+      lgb.Dispose();
 
       lgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, 1), this.Theme.BlockColor, this.Theme.LineColor, LinearGradientMode.Horizontal);
       e.Graphics.FillRectangle(lgb, new Rectangle(0, this.pnlTop.Height - 2, this.Width, 2));
+      lgb.Dispose();
     }
 
     private void pnlBottom_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -1043,9 +1045,11 @@ namespace NorroTor.GenEdit
       // gradient fills the rest.
       LinearGradientBrush lgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, 1), this.Theme.LineColor, this.Theme.BlockColor, LinearGradientMode.Horizontal);
       e.Graphics.FillRectangle(lgb, new Rectangle(0, 0, this.Width, 2));
+      lgb.Dispose();
 
       lgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, 1), this.Theme.BackColor, this.Theme.BlockColor, LinearGradientMode.Horizontal);
       e.Graphics.FillRectangle(lgb, new Rectangle(0, 2, this.Width, this.pnlBottom.Height - 2));
+      lgb.Dispose();
 
     }
 
@@ -1085,6 +1089,7 @@ namespace NorroTor.GenEdit
     {
       ElementManager em = new ElementManager();
       em.ShowDialog(this);
+      em.Dispose();
     }
 
     private void mnuHelpAbout_Click(object sender, System.EventArgs e)

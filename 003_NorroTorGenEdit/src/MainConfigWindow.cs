@@ -62,7 +62,8 @@ namespace NorroTor.GenEdit
 			// Options.Themes.
 			foreach (ColorTheme c in Options.Themes)
 				lstThemes.Items.Add(c.Clone());
-			lstThemes.SelectedIndex = Options.CurrentTheme;
+			if (Options.CurrentTheme < lstThemes.Items.Count)
+				lstThemes.SelectedIndex = Options.CurrentTheme;
 
 			if (lstThemes.Items.Count > 1)
 				btnRemoveTheme.Enabled = true;
@@ -111,11 +112,11 @@ namespace NorroTor.GenEdit
 			if (ClearRecentFiles)
 				Options.ClearRecentFiles();
 
-			// The edited clones replace the stored themes, and the selected index becomes the
-			// current theme.
+			// Clones of the edited themes replace the stored themes, so later edits stay in the
+			// dialog, and the selected index becomes the current theme.
 			Options.Themes.Clear();
 			foreach (ColorTheme c in lstThemes.Items)
-				Options.Themes.Add(c);
+				Options.Themes.Add(c.Clone());
 			Options.CurrentTheme = lstThemes.SelectedIndex;
 		}
 
@@ -520,15 +521,16 @@ namespace NorroTor.GenEdit
 		{
 			if (lstThemes.SelectedItem == null)
 				return;
-			// The gradient brushes are not disposed here.
 			ColorTheme CTheme = lstThemes.SelectedItem as ColorTheme;
 			pnlPreview.BackColor = CTheme.BackColor;
 			// Each gradient runs from BlockColor into the other color across the panel's full
 			// width; the top half uses BackColor and a 2-pixel line at mid height uses LineColor.
 			LinearGradientBrush TempBrush = new LinearGradientBrush(new Rectangle(0, 0, pnlPreview.Width, 1), CTheme.BlockColor, CTheme.BackColor,LinearGradientMode.Horizontal);
 			e.Graphics.FillRectangle(TempBrush, new Rectangle(0,0, pnlPreview.Width, pnlPreview.Height / 2));
+			TempBrush.Dispose();
 			TempBrush = new LinearGradientBrush(new Rectangle(0, 0, pnlPreview.Width, 1), CTheme.BlockColor, CTheme.LineColor,LinearGradientMode.Horizontal);
 			e.Graphics.FillRectangle(TempBrush, new Rectangle(0, pnlPreview.Height / 2, pnlPreview.Width, 2));
+			TempBrush.Dispose();
 		}
 		#endregion
 

@@ -48,6 +48,7 @@ namespace NorroTor.GenEdit
 			// dialog.
 			if (ConfigWin.ShowDialog(Owner) == DialogResult.OK)
 				ConfigWin.ApplySettings();
+			ConfigWin.Dispose();
 		}
 
 		/// <summary>
