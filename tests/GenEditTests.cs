@@ -48,6 +48,20 @@ namespace GenEdit.Tests
 		}
 
 		[Fact]
+		public void VersionsCompareInOrderAndAgainstNull()
+		{
+			ComponentVersionAttribute Beta = new ComponentVersionAttribute(1, ReleaseState.Beta);
+			ComponentVersionAttribute Release = Repository.Components[0].Version;
+			ComponentVersionAttribute None = null;
+			Assert.True(Beta < Release && Release > Beta && Beta != Release);
+			Assert.True(Release == new ComponentVersionAttribute(1, 0, 0));
+			Assert.True(Repository.Editors[0].Version != null);
+			Assert.False(Release == null);
+			Assert.True(None == null);
+			Assert.False(None != null);
+		}
+
+		[Fact]
 		public void WizardLaunchesTheHexEditorAndYesSavesTheEdit()
 		{
 			string Name = Host.TempFile(2048);

@@ -86,7 +86,7 @@ namespace NorroTor.GenEdit
 						{
 							// Needs a public parameterless constructor. A failing type is reported
 							// and skipped, and the rest still load.
-							Element E=A.CreateInstance(T.FullName) as Element;
+							Element E=(Element)A.CreateInstance(T.FullName);
 							Elements_.Add(E);
 						}
 						catch(Exception e)

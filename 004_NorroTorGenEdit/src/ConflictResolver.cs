@@ -114,8 +114,10 @@ namespace NorroTor.GenEdit
 				// Modal. However the form closes, the choice is read from the radio buttons, and
 				// anything but the existing option returns the new element.
 				cr.ShowDialog();
+				bool KeepExisting=cr.optExisting.Checked;
+				cr.Dispose();
 
-				if(cr.optExisting.Checked)
+				if(KeepExisting)
 					return ExistingElement;
 				else
 					return(NewElement);

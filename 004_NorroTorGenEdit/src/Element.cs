@@ -192,9 +192,9 @@ namespace NorroTor.GenEdit
 		/// <returns>Returns true if CVA2 is the same as CVA1.</returns>
 		public static bool operator == (ComponentVersionAttribute CVA1, ComponentVersionAttribute CVA2)
 		{
-			// Calls Equals on CVA1, so the left operand must be non-null; a null right operand
-			// gives false. Inside this class a test against null needs a cast to object, or it
-			// lands here.
+			// Two nulls are equal and a null never equals a version; otherwise Equals decides.
+			// Inside this class a test against null needs a cast to object, or it lands here.
+			if((object)CVA1==null) return((object)CVA2==null);
 			return(CVA1.Equals(CVA2));
 		}
 
@@ -206,9 +206,8 @@ namespace NorroTor.GenEdit
 		/// <returns>Returns true if CVA2 differs from CVA1.</returns>
 		public static bool operator != (ComponentVersionAttribute CVA1, ComponentVersionAttribute CVA2)
 		{
-			// Unequal means strictly before or after, the exact negation of Equals for non-null
-			// operands.
-			return(CVA1<CVA2 || CVA1>CVA2);
+			// The exact negation of ==, so a test against null works here too.
+			return(!(CVA1==CVA2));
 		}
 
 		/// <summary>
@@ -263,8 +262,8 @@ namespace NorroTor.GenEdit
 				}
 				catch
 				{
-					// Callers may get null here; the version operators read fields, so check
-					// before comparing.
+					// Callers may get null here; < and > read fields, so check with == or !=
+					// before ordering.
 					return(null);
 				}
 			}
