@@ -101,6 +101,16 @@ namespace GenEdit.Tests
 			Assert.Equal(0x55, File.ReadAllBytes(Name)[6271]);
 			Assert.Throws<InvalidOperationException>(() => F.Size = 100);
 
+			// Its editor's data sets the size it already has, then writes the whole save.
+			object Data = Activator.CreateInstance(typeof(SaveGame).Assembly.GetType("PCGames.BreathOfFireIV.GameData"), true);
+			Host.Set(Data, "DataBytes", Enumerable.Repeat((byte)7, 6272).ToArray());
+			Data.GetType().GetMethod("SaveTo").Invoke(Data, new object[] { F });
+			Assert.True(F.Update());
+			// Once disconnected, Update leaves the file alone.
+			F.Disconnect();
+			Assert.False(F.Update());
+			Assert.Equal(Enumerable.Repeat((byte)7, 6272), File.ReadAllBytes(Name));
+
 			// Its editor knows nothing of the save yet, so it refuses every file.
 			Assert.False(new SaveGameEditor().Connect(F));
 		}

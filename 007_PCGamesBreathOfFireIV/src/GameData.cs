@@ -143,6 +143,7 @@ namespace PCGames.BreathOfFireIV
 			// This blocks until the form closes; the dialog result is not checked, so SaveTo runs
 			// on every close.
 			UI.ShowDialog (Owner);
+			UI.Dispose ();
 			
 			// On exit from try to update the game data to disk
 			GameData.SaveTo (FT);

@@ -28,8 +28,8 @@ namespace PCGames.BreathOfFireIV
 		/// <summary>The destructor</summary>
 		~SaveGame ()
 		{
-			// Disconnect only drops the buffer; Connect closes its stream before returning, so no
-			// file handle is held here.
+			// Disconnect only drops the buffer and the name; Connect closes its stream before
+			// returning, so no file handle is held here.
 			Disconnect ();
 		}
 		
@@ -47,10 +47,10 @@ namespace PCGames.BreathOfFireIV
 		/// <summary>Is file connected?</summary>
 		public sealed override bool OK { get { return Data_ != null && Data_.Length == FileSize; } }
 		/// <summary>Size of file in bytes</summary>
-		/// <remarks>NB Save games are a fixed length</remarks>
+		/// <remarks>NB Save games are a fixed length: setting it does nothing, and any other value throws</remarks>
 		public sealed override long Size {
 			get { if (Data_ == null) return 0; else return Data_.Length; }
-			set { throw new InvalidOperationException ("Resizing not allowed."); } }
+			set { if (value != FileSize) throw new InvalidOperationException ("Resizing not allowed."); } }
 		
 		/// <summary>Connect to the file</summary>
 		public override bool Connect (string FileName, bool ReadOnly)
@@ -80,6 +80,8 @@ namespace PCGames.BreathOfFireIV
 		{
 			// Just forget the data we've loaded - we'll be checking that the data is !null when seeing if file is connected
 			Data_ = null;
+			// With no name, Update can't open, truncate and zero the file it was connected to
+			FileName_ = null;
 			return true;
 	}
 		/// <summary>Read bytes from a file</summary>
@@ -110,11 +112,12 @@ namespace PCGames.BreathOfFireIV
 			try {
 				// Create truncates an existing file, and SetLength fixes it at FileSize before the
 				// whole buffer is written.
-				FileStream FS = new FileStream (FileName_, FileMode.Create, FileAccess.Write);
-				FS.SetLength (FileSize);
-				BinaryWriter BW = new BinaryWriter (FS);
-				BW.Write (Data_);
-				BW.Close ();
+				using (FileStream FS = new FileStream (FileName_, FileMode.Create, FileAccess.Write)) {
+					FS.SetLength (FileSize);
+					BinaryWriter BW = new BinaryWriter (FS);
+					BW.Write (Data_);
+					BW.Close ();
+				}
 				return true;
 			}
 			catch { return false; }
