@@ -38,6 +38,7 @@ namespace Console.Nintendo.GameBoyAdvance
 			EditorUI UI = new EditorUI(GameData);
 			UI.Select();
 			UI.ShowDialog(Owner);
+			UI.Dispose();
 			// Runs however the dialog is closed; the view only reads, so this writes back the
 			// loaded data.
 			GameData.SaveTo(FT);

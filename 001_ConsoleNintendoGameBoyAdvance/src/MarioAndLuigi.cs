@@ -46,6 +46,7 @@ namespace Console.Nintendo.GameBoyAdvance
          EditorUI UI = new EditorUI( GameData );
          UI.Select();
          UI.ShowDialog( Owner );
+         UI.Dispose();
          GameData.SaveTo( FT );
       }
 

@@ -251,7 +251,7 @@ namespace Console.Nintendo.GameBoyAdvance.Internals.FinalFantasyTactics
 					for (short Equi = 0; Equi < 361; Equi++)
 					{
 						short Index = DataUtils.GetShort(Bytes, 0x19C0 + 4 * Equi);
-						if (Index > 361)
+						if (Index > 361 || Index < 0)
 							goto Failed;
 						if (Index == 0)
 							break;
@@ -351,7 +351,7 @@ namespace Console.Nintendo.GameBoyAdvance.Internals.FinalFantasyTactics
 					break;
 				byte Char = Bytes[Offset + 2 * i + 1];
 				if (Char == 0xEA) // Exclaimation point
-					Res += '?';
+					Res += '!';
 				else if (Char >= 176 && Char <= 201)
 					Res += (char)('A' + (Char - 176));
 				else if (Char >= 202 && Char <= 227)

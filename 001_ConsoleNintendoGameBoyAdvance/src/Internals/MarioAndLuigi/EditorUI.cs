@@ -350,6 +350,10 @@ namespace Console.Nintendo.GameBoyAdvance.Internals.MarioAndLuigi
          {
             SetCurrentSlot( Slot );
          }
+         else
+         {
+            grpSlot.Enabled = false;
+         }
 
          Icon = Editor.Icon;
       }
