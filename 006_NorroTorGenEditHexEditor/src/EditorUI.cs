@@ -335,6 +335,7 @@ namespace NorroTor.GenEdit.HexEditor
 						}
 						if(CurrentPos==0)
 						{
+							MarkCurrent(false);
 							CurrentPos = 15;
 							if(CurrentSide==0)
 								CurrentNibble = 1;
@@ -364,6 +365,7 @@ namespace NorroTor.GenEdit.HexEditor
 						// the new bottom row.
 						if((CurrentPos+1)==16*RangeSize)
 						{
+							MarkCurrent(false);
 							CurrentPos-=CurrentPos%16;
 							if(CurrentSide==0)
 								CurrentNibble=0;
