@@ -118,7 +118,6 @@ namespace Console.Sega.Genesis
           // Truncates or extends an existing file so it ends at exactly 16384 bytes.
           FS.SetLength(16384);
           FS.Write(XX, 0, XX.Length);
-          FS.Close();
         }
         return true;
       }
@@ -176,7 +175,6 @@ namespace Console.Sega.Genesis
         {
           FS.SetLength(16383);
           FS.Write(XX, 0, XX.Length);
-          FS.Close();
         }
         return true;
       }
@@ -234,7 +232,6 @@ namespace Console.Sega.Genesis
         {
           FS.SetLength(24574);
           FS.Write(XX, 0, XX.Length);
-          FS.Close();
         }
         return true;
       }
@@ -296,7 +293,6 @@ namespace Console.Sega.Genesis
         {
           FS.SetLength(2 * 8192);
           FS.Write(XX, 0, XX.Length);
-          FS.Close();
         }
         return true;
       }

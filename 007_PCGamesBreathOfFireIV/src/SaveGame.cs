@@ -47,7 +47,7 @@ namespace PCGames.BreathOfFireIV
 		/// <summary>Is file connected?</summary>
 		public sealed override bool OK { get { return Data_ != null && Data_.Length == FileSize; } }
 		/// <summary>Size of file in bytes</summary>
-		/// <remarks>NB Save games are a fixed length: setting it does nothing, and any other value throws</remarks>
+		/// <remarks>NB Save games are a fixed length: setting that length does nothing, and any other value throws</remarks>
 		public sealed override long Size {
 			get { if (Data_ == null) return 0; else return Data_.Length; }
 			set { if (value != FileSize) throw new InvalidOperationException ("Resizing not allowed."); } }

@@ -159,7 +159,6 @@ namespace Console.Sega.Genesis.Internals.Starflight
 			bool AnyCrew = this.cmbCrew.Items.Count > 0;
 			if(AnyCrew)
 				this.cmbCrew.SelectedIndex = 0;
-			this.txtCrewName.Enabled = AnyCrew;
 			this.grpCrewInfo.Enabled = AnyCrew;
 
 			this.txtCaptain.Text = Info.Captain;
