@@ -86,13 +86,13 @@ namespace Console.Sega.Genesis
         if (FS == null) return false;
         if (FS.Length != 16384) { FS.Close(); return false; }
 
-        byte[] XX = new byte[16384];
-        FS.Read(XX, 0, 16384);
+        byte[] FileData = new byte[16384];
+        FS.Read(FileData, 0, 16384);
         FS.Close();
         Data_ = new byte[8192];
 
         for (int i = 0; i < 0x2000; i++)
-          Data_[i] = XX[1 + (i << 1)];
+          Data_[i] = FileData[1 + (i << 1)];
       }
       catch { Data_ = null; return false; }
 
@@ -107,17 +107,17 @@ namespace Console.Sega.Genesis
       if (ReadOnly_) return false;
       try
       {
-        byte[] XX = new byte[16384];
+        byte[] FileData = new byte[16384];
 
         // Even bytes are written as zero, replacing whatever they held in the file.
         for (int i = 0; i < 0x2000; i++)
-          XX[1 + (i << 1)] = Data_[i];
+          FileData[1 + (i << 1)] = Data_[i];
 
         using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
         {
           // Truncates or extends an existing file so it ends at exactly 16384 bytes.
           FS.SetLength(16384);
-          FS.Write(XX, 0, XX.Length);
+          FS.Write(FileData, 0, FileData.Length);
         }
         return true;
       }
@@ -145,13 +145,13 @@ namespace Console.Sega.Genesis
         if (FS == null) return false;
         if (FS.Length != 16383) { FS.Close(); return false; }
 
-        byte[] XX = new byte[16383];
-        FS.Read(XX, 0, 16383);
+        byte[] FileData = new byte[16383];
+        FS.Read(FileData, 0, 16383);
         FS.Close();
         Data_ = new byte[8192];
 
         for (int i = 0; i < 0x2000; i++)
-          Data_[i] = XX[i << 1];
+          Data_[i] = FileData[i << 1];
       }
       catch { Data_ = null; return false; }
 
@@ -166,15 +166,15 @@ namespace Console.Sega.Genesis
       if (ReadOnly_) return false;
       try
       {
-        byte[] XX = new byte[16383];
+        byte[] FileData = new byte[16383];
 
         for (int i = 0; i < 0x2000; i++)
-          XX[i << 1] = Data_[i];
+          FileData[i << 1] = Data_[i];
 
         using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
         {
           FS.SetLength(16383);
-          FS.Write(XX, 0, XX.Length);
+          FS.Write(FileData, 0, FileData.Length);
         }
         return true;
       }
@@ -202,13 +202,13 @@ namespace Console.Sega.Genesis
         if (FS == null) return false;
         if (FS.Length != 24574) { FS.Close(); return false; }
 
-        byte[] XX = new byte[24574];
-        FS.Read(XX, 0, 24574);
+        byte[] FileData = new byte[24574];
+        FS.Read(FileData, 0, 24574);
         FS.Close();
         Data_ = new byte[8192];
 
         for (int i = 0; i < 0x2000; i++)
-          Data_[i] = XX[1 + (i << 1)];
+          Data_[i] = FileData[1 + (i << 1)];
       }
       catch { Data_ = null; return false; }
 
@@ -223,15 +223,15 @@ namespace Console.Sega.Genesis
       if (ReadOnly_) return false;
       try
       {
-        byte[] XX = new byte[24574];
+        byte[] FileData = new byte[24574];
 
         for (int i = 0; i < 0x2000; i++)
-          XX[1 + (i << 1)] = Data_[i];
+          FileData[1 + (i << 1)] = Data_[i];
 
         using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
         {
           FS.SetLength(24574);
-          FS.Write(XX, 0, XX.Length);
+          FS.Write(FileData, 0, FileData.Length);
         }
         return true;
       }
@@ -256,18 +256,18 @@ namespace Console.Sega.Genesis
         // Accepts any even length up to 131072. A shorter file leaves the rest of the image zero.
         if ((FS.Length % 2) != 0 || FS.Length > 131072) { FS.Close(); return false; }
 
-        byte[] XX = new byte[FS.Length];
-        FS.Read(XX, 0, (int)FS.Length);
+        byte[] FileData = new byte[FS.Length];
+        FS.Read(FileData, 0, (int)FS.Length);
         FS.Close();
         Data_ = new byte[8192];
 
-        int ML = XX.Length >> 1;
-        for (int i = 0; i < ML; i++)
+        int WordCount = FileData.Length >> 1;
+        for (int i = 0; i < WordCount; i++)
         {
           // Every even byte must be zero, and so must odd bytes past the first 8192 words, or the
           // file is rejected.
-          if (XX[i << 1] != 0 || (i >= 0x2000 && XX[1 + (i << 1)] != 0)) { Data_ = null; return false; }
-          if (i < 0x2000) Data_[i] = XX[1 + (i << 1)];
+          if (FileData[i << 1] != 0 || (i >= 0x2000 && FileData[1 + (i << 1)] != 0)) { Data_ = null; return false; }
+          if (i < 0x2000) Data_[i] = FileData[1 + (i << 1)];
         }
       }
       catch { Data_ = null; return false; }
@@ -284,15 +284,15 @@ namespace Console.Sega.Genesis
       try
       {
         // Always writes 16384 bytes, whatever length the file had when it was loaded.
-        byte[] XX = new byte[2 * 8192];
+        byte[] FileData = new byte[2 * 8192];
 
         for (int i = 0; i < 0x2000; i++)
-          XX[1 + (i << 1)] = Data_[i];
+          FileData[1 + (i << 1)] = Data_[i];
 
         using (FileStream FS = new FileStream(FileName_, FileMode.OpenOrCreate, FileAccess.Write))
         {
           FS.SetLength(2 * 8192);
-          FS.Write(XX, 0, XX.Length);
+          FS.Write(FileData, 0, FileData.Length);
         }
         return true;
       }

@@ -212,16 +212,16 @@ namespace NorroTor.GenEdit
             foreach (Control c in OldControls) c.Dispose();
             if (e.Node.Tag is Assembly)
             {
-                Assembly APITest=e.Node.Tag as Assembly;
+                Assembly ComponentAssembly=e.Node.Tag as Assembly;
                 TextBox txtAPIVersion=null;
                 try
                 {
-                    ComponentVersionAttribute[] Attributes=(ComponentVersionAttribute[])APITest.GetCustomAttributes(typeof(ComponentVersionAttribute),false);
+                    ComponentVersionAttribute[] Attributes=(ComponentVersionAttribute[])ComponentAssembly.GetCustomAttributes(typeof(ComponentVersionAttribute),false);
                     txtAPIVersion=CreateTextBox(new Point(60,40),new Size(348,20),Attributes[0].ToString());
                 }
-                catch {txtAPIVersion=CreateTextBox(new Point(60,40),new Size(348,20),APITest.GetName().ToString());}
+                catch {txtAPIVersion=CreateTextBox(new Point(60,40),new Size(348,20),ComponentAssembly.GetName().ToString());}
                 // CodeBase is a file URI; LocalPath turns it into a plain path.
-                Uri APIFile=new Uri(APITest.CodeBase);
+                Uri APIFile=new Uri(ComponentAssembly.CodeBase);
 
                 grpInfo.Controls.AddRange(new Control[]
                     {

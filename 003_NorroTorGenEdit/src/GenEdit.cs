@@ -1073,7 +1073,7 @@ namespace NorroTor.GenEdit
         // The menu index is offset by one because the disabled "(None Loaded)" item always sits at
         // index 0, so the first configurator item is at index 1. The name check guards against the
         // menu and Repository.Configurators falling out of step.
-        Configurator c = Repository.Configurators[m.Index - 1] as Configurator;
+        Configurator c = Repository.Configurators[m.Index - 1];
         if (c.OK && c.Name == m.Text)
         {
           c.ShowDialog();

@@ -46,7 +46,6 @@ namespace NorroTor.GenEdit
 		public Component(Assembly A)
 		{
 			Assembly=A;
-			A.GetName();
 
 			// If any type in the assembly fails to load, this throws and no component is built.
 			Type [] Types=A.GetTypes();

@@ -342,7 +342,7 @@ namespace Console.Nintendo.GameBoyAdvance.Internals.MarioAndLuigi
 
          for( byte i = 0; i < 3; i++ )
          {
-            SlotMenus[i].Enabled = ( GameData.Slots[i] == null ? false : true );
+            SlotMenus[i].Enabled = GameData.Slots[i] != null;
             if( Slot == 0xFF && GameData.Slots[i] != null ) Slot = i;
          }
 
@@ -363,7 +363,7 @@ namespace Console.Nintendo.GameBoyAdvance.Internals.MarioAndLuigi
          CurrentSlot = slot;
          for( byte i = 0; i < 3; i++ )
          {
-            SlotMenus[i].Checked = ( slot == i ? true : false );
+            SlotMenus[i].Checked = slot == i;
          }
 
          GameData.SlotInfo SI = GameData.Slots[CurrentSlot];

@@ -288,12 +288,12 @@ namespace Console.Sega.Genesis.Internals.ShiningForce1
             // Set up all the checkboxes.
             for (byte Flag = 0; Flag < 16; Flag++)
             {
-                Health Flag2 = (Health)(1 << Flag);
+                Health HealthFlag = (Health)(1 << Flag);
 
-                this.chkHealthFlags[Flag].Text = String.Format("{0}", Flag2);
+                this.chkHealthFlags[Flag].Text = String.Format("{0}", HealthFlag);
                 this.chkHealthFlags[Flag].Tag = Flag;
                 this.chkHealthFlags[Flag].Checked =
-                    (((UInt16)this.CI.Health & (UInt16)Flag2) != 0);
+                    (((UInt16)this.CI.Health & (UInt16)HealthFlag) != 0);
             }
         }
 

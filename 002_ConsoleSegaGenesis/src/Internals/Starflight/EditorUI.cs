@@ -205,7 +205,7 @@ namespace Console.Sega.Genesis.Internals.Starflight
 
 				this.txtCrewName.Text = Crew.Name;
 				// Species must be below the number of SpeciesNames entries.
-				this.cmbSpecies.SelectedIndex = (int)Crew.Species;
+				this.cmbSpecies.SelectedIndex = Crew.Species;
 				for(byte i = 0; i < 5; i++)
 					this.SkillFields[i].Value = Crew.Skills[i];
 				this.intCrewVitality.Value = Crew.Vitality;
