@@ -204,12 +204,9 @@ namespace NorroTor.GenEdit
         }
         private void tvElements_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            // The panel is rebuilt on every selection, its old labels and boxes disposed; category
-            // nodes carry an ElementType tag and leave it empty.
-            Control[] OldControls=new Control[grpInfo.Controls.Count];
-            grpInfo.Controls.CopyTo(OldControls,0);
-            grpInfo.Controls.Clear();
-            foreach (Control c in OldControls) c.Dispose();
+            // The panel is rebuilt on every selection; disposing each old label and box also
+            // removes it. Category nodes carry an ElementType tag and leave it empty.
+            while (grpInfo.Controls.Count>0) grpInfo.Controls[0].Dispose();
             if (e.Node.Tag is Assembly)
             {
                 Assembly ComponentAssembly=e.Node.Tag as Assembly;
